@@ -14,8 +14,8 @@ namespace InstantNoelShack.Tests
 {
     public class AreaTests
     {
-        // Lance le programme par son Main, dans un dossier neuf, et fait deux clics gauches sur l'image de l'Area
-        static void Lancer(string parametres, Point debut, Point fin)
+        // Lance le programme par son Main, dans un dossier neuf, et fait deux clics gauches sur l'image de l'Area, après un clic droit si demandé
+        static void Lancer(string parametres, Point debut, Point fin, bool clicDroitAvant = false)
         {
             Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName);
             File.WriteAllText("parametres.txt", parametres);
@@ -25,6 +25,8 @@ namespace InstantNoelShack.Tests
                 Application.Idle -= cliquer;
                 object image = typeof(Area).GetField("pictureBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Application.OpenForms[0]);
                 MethodInfo onMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (clicDroitAvant)
+                    onMouseDown.Invoke(image, new object[] { new MouseEventArgs(MouseButtons.Right, 1, fin.X, fin.Y, 0) });
                 foreach (Point clic in new[] { debut, fin })
                 {
                     onMouseDown.Invoke(image, new object[] { new MouseEventArgs(MouseButtons.Left, 1, clic.X, clic.Y, 0) });
@@ -51,7 +53,7 @@ namespace InstantNoelShack.Tests
         [Fact]
         public void DeuxClicsEnregistrentEnvoientEtRendentLeLienDirect()
         {
-            Lancer(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "parametres.txt")), new Point(10, 20), new Point(110, 70));
+            Lancer(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "parametres.txt")), new Point(10, 20), new Point(110, 70), true);
 
             string lien = Verifier("png", ImageFormat.Png, new Size(100, 50));
             Assert.StartsWith("http://image.noelshack.com/fichiers/", lien);

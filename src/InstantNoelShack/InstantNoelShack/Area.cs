@@ -35,7 +35,9 @@ namespace InstantNoelShack
             {
                 printscreen.Save(ms_, System.Drawing.Imaging.ImageFormat.Bmp);
                 pictureBox1.Size = new Size(this.Width, this.Height);
-                pictureBox1.Image = Image.FromStream(ms_);
+                ms_.Position = 0;
+                using (Image capture = Image.FromStream(ms_))
+                    pictureBox1.Image = new Bitmap(capture);
             }
 
             this.Show();
@@ -68,7 +70,7 @@ namespace InstantNoelShack
                     selectPen.DashStyle = DashStyle.Solid;
                 }
                 pictureBox1.Refresh();
-                start = true;
+                start = e.Button == MouseButtons.Left;
                 return;
             }
 
