@@ -97,17 +97,17 @@ namespace InstantNoelShack
             {
                 Rectangle rectSelectAll;
 
-                Bitmap image1;
-                image1 = new Bitmap(pictureBox1.Image, pictureBox1.Width, pictureBox1.Height);
+                Bitmap screenImage;
+                screenImage = new Bitmap(pictureBox1.Image, pictureBox1.Width, pictureBox1.Height);
 
-                Bitmap image2;
-                image2 = new Bitmap(selectWidth, selectHeight);
-                Graphics graph = Graphics.FromImage(image2);
+                Bitmap selectImage;
+                selectImage = new Bitmap(selectWidth, selectHeight);
+                Graphics graph = Graphics.FromImage(selectImage);
                 rectSelectAll = new Rectangle(selectX, selectY, selectWidth, selectHeight);
                 graph.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 graph.PixelOffsetMode = PixelOffsetMode.HighQuality;
                 graph.CompositingQuality = CompositingQuality.HighQuality;
-                graph.DrawImage(image1, 0, 0, rectSelectAll, GraphicsUnit.Pixel);
+                graph.DrawImage(screenImage, 0, 0, rectSelectAll, GraphicsUnit.Pixel);
 
                 Thread.Sleep(250);
 
@@ -120,7 +120,7 @@ namespace InstantNoelShack
                 {
                     if (Parametres.GetLine(1) == "png")
                     {
-                        image2.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                        selectImage.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                         byte[] data = ms.ToArray();
                         fs.Write(data, 0, data.Length);
                     }
@@ -128,7 +128,7 @@ namespace InstantNoelShack
                     {
                         if (Parametres.GetLine(1) == "bmp")
                         {
-                            image2.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                            selectImage.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
                             byte[] data = ms.ToArray();
                             fs.Write(data, 0, data.Length);
                         }
@@ -136,14 +136,14 @@ namespace InstantNoelShack
                         {
                             if (Parametres.GetLine(1) == "jpg")
                             {
-                                image2.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                                selectImage.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
                                 byte[] data = ms.ToArray();
                                 fs.Write(data, 0, data.Length);
                             }
                         }
                     }
 
-                    image2.Dispose();
+                    selectImage.Dispose();
                     fs.Dispose();                    
                 }
 
