@@ -157,8 +157,8 @@ namespace InstantNoelShack
                 afficherLienNS.Visible = false;
                 if (Parametres.GetLine(2) == "true")
                 {
-                    GetImageLink ilw = new GetImageLink();
-                    NSLink = ilw.getLink(NSLink);
+                    GetImageLink imageLink = new GetImageLink();
+                    NSLink = imageLink.getLink(NSLink);
                     afficherLienNS.Visible = true;
                     afficherLienNS.notification.BalloonTipText = NSLink + "\nLien ajouté au presse-papiers";
                     System.Windows.Forms.Clipboard.SetText(NSLink);
