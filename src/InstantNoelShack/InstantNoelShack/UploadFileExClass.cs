@@ -11,13 +11,13 @@ namespace InstantNoelShack
     /// </summary>
     public class UploadFileExClass
     {
-        public string UploadFileEx(string uploadfile, string url, string fileFormName, string contenttype, NameValueCollection querystring, CookieContainer cookies)
+        public string UploadFileEx(string uploadFile, string url, string fileFormName, string contentType, NameValueCollection queryString, CookieContainer cookies)
         {
-            // Les paires de querystring s'ajoutent à la requête de l'url
+            // Les paires de queryString s'ajoutent à la requête de l'url
             string requeteUrl = url;
-            foreach (string cle in querystring.Keys)
+            foreach (string cle in queryString.Keys)
             {
-                requeteUrl += (requeteUrl == url ? "?" : "&") + Uri.EscapeDataString(cle) + "=" + Uri.EscapeDataString(querystring[cle]);
+                requeteUrl += (requeteUrl == url ? "?" : "&") + Uri.EscapeDataString(cle) + "=" + Uri.EscapeDataString(queryString[cle]);
             }
 
             string limite = "----------" + DateTime.Now.Ticks.ToString("x");
@@ -27,8 +27,8 @@ namespace InstantNoelShack
             requete.Method = "POST";
 
             byte[] entete = Encoding.UTF8.GetBytes("--" + limite + "\r\nContent-Disposition: form-data; name=\"" + fileFormName
-                + "\"; filename=\"" + Path.GetFileName(uploadfile) + "\"\r\nContent-Type: " + contenttype + "\r\n\r\n");
-            byte[] fichier = File.ReadAllBytes(uploadfile);
+                + "\"; filename=\"" + Path.GetFileName(uploadFile) + "\"\r\nContent-Type: " + contentType + "\r\n\r\n");
+            byte[] fichier = File.ReadAllBytes(uploadFile);
             byte[] fin = Encoding.ASCII.GetBytes("\r\n--" + limite + "--\r\n");
             requete.ContentLength = entete.Length + fichier.Length + fin.Length;
 
